@@ -779,7 +779,7 @@ public sealed class DataBuilder : TypeModel {
   /// <summary>
   /// An unknown key writes nothing, so the output holds no fields for that object.
   /// </summary>
-  protected internal override void Serialize(int key, object value, ProtoWriter dest) {
+  protected override void Serialize(int key, object value, ProtoWriter dest) {
     switch(key) {
       case 0: Write((Data.CardData)value, dest); break;
       case 1: Write((Data.GameData)value, dest); break;
@@ -791,7 +791,7 @@ public sealed class DataBuilder : TypeModel {
   /// <summary>
   /// An unknown key returns null and reads nothing from the source.
   /// </summary>
-  protected internal override object Deserialize(int key, object value, ProtoReader source) {
+  protected override object Deserialize(int key, object value, ProtoReader source) {
     switch(key) {
       case 0: return Read((Data.CardData)value, source);
       case 1: return Read((Data.GameData)value, source);
