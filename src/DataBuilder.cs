@@ -274,7 +274,7 @@ public sealed class DataBuilder : TypeModel {
     if(tmp6 != null) {
       // Null entries are skipped and leave no trace. After a round trip the array is shorter and
       // later indices shift down. Example: a null at index 1 of 3 comes back as 2 cards.
-      for(int i = 0; i < ((Array)tmp6).Length; ++i) {
+      for(int i = 0; i < tmp6.Length; ++i) {
         Data.CardData tmp7 = tmp6[i];
         if(tmp7 != null) {
           ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
@@ -553,7 +553,7 @@ public sealed class DataBuilder : TypeModel {
     Data.Level[] tmp4 = obj.levels;
     if(tmp4 != null) {
       // Null levels are dropped in the same way, so positions after a null shift on reading.
-      for(int i = 0; i < ((Array)tmp4).Length; ++i) {
+      for(int i = 0; i < tmp4.Length; ++i) {
         Data.Level tmp5 = tmp4[i];
         if(tmp5 != null) {
           ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
@@ -687,7 +687,7 @@ public sealed class DataBuilder : TypeModel {
     Data.Pack[] tmp2 = obj.packs;
     if(tmp2 != null) {
       // Null packs are dropped in the same way.
-      for(int i = 0; i < ((Array)tmp2).Length; ++i) {
+      for(int i = 0; i < tmp2.Length; ++i) {
         Data.Pack tmp3 = tmp2[i];
         if(tmp3 != null) {
           ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
