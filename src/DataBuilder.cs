@@ -416,18 +416,14 @@ public sealed class DataBuilder : TypeModel {
             ProtoReader.EndSubItem(tmp9, source);
             list.Add(item);
           } while (source.TryReadFieldHeader(field));
-          Data.CardData[] oldArr0 = oldArr;
-          int oldLen = oldArr0 == null ? 0 : oldArr0.Length;
-          field = oldLen;
+          int oldLen = oldArr == null ? 0 : oldArr.Length;
           // Example: 4 cards already on obj plus 3 read here gives a new array of 7, with the old
           // cards first.
           newArr = new Data.CardData[oldLen + list.Count];
           // Copying is skipped when there was no old array or it was empty.
-          if(field != 0) oldArr.CopyTo(newArr, 0);
-          list.CopyTo(newArr, field);
-          Data.CardData[] _0 = newArr;
-          // newArr is never null here, so obj.cards is always replaced after any field-7 run.
-          if(_0 != null) obj.cards = _0;
+          if(oldLen != 0) oldArr.CopyTo(newArr, 0);
+          list.CopyTo(newArr, oldLen);
+          obj.cards = newArr;
           continue;
         }
         case 8: {
@@ -633,14 +629,11 @@ public sealed class DataBuilder : TypeModel {
             ProtoReader.EndSubItem(tmp8, source);
             list.Add(item);
           } while (source.TryReadFieldHeader(field));
-          Data.Level[] oldArr0 = oldArr;
-          int oldLen = oldArr0 == null ? 0 : oldArr0.Length;
-          field = oldLen;
+          int oldLen = oldArr == null ? 0 : oldArr.Length;
           newArr = new Data.Level[oldLen + list.Count];
-          if(field != 0) oldArr.CopyTo(newArr, 0);
-          list.CopyTo(newArr, field);
-          Data.Level[] _8 = newArr;
-          if(_8 != null) obj.levels = _8;
+          if(oldLen != 0) oldArr.CopyTo(newArr, 0);
+          list.CopyTo(newArr, oldLen);
+          obj.levels = newArr;
           continue;
         }
         case 100: {
@@ -740,14 +733,11 @@ public sealed class DataBuilder : TypeModel {
             ProtoReader.EndSubItem(tmp8, source);
             list.Add(item);
           } while (source.TryReadFieldHeader(field));
-          Data.Pack[] oldArr0 = oldArr;
-          int oldLen = oldArr0 == null ? 0 : oldArr0.Length;
-          field = oldLen;
+          int oldLen = oldArr == null ? 0 : oldArr.Length;
           newArr = new Data.Pack[oldLen + list.Count];
-          if(field != 0) oldArr.CopyTo(newArr, 0);
-          list.CopyTo(newArr, field);
-          Data.Pack[] _5 = newArr;
-          if(_5 != null) obj.packs = _5;
+          if(oldLen != 0) oldArr.CopyTo(newArr, 0);
+          list.CopyTo(newArr, oldLen);
+          obj.packs = newArr;
           continue;
         }
         default: {
