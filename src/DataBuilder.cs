@@ -706,14 +706,10 @@ public sealed class DataBuilder : TypeModel {
           }
           // Unlike the arrays, gameData is merged. Fields read here overwrite the existing object,
           // and fields absent from the stream keep their current values.
-          Data.GameData oldVal = obj.gameData, newVal;
           SubItemToken tmp0 = ProtoReader.StartSubItem(source);
-          newVal = Read(oldVal, source);
+          Data.GameData newVal = Read(obj.gameData, source);
           ProtoReader.EndSubItem(tmp0, source);
-          Data.GameData _;
-          _ = newVal;
-          // Read never returns null, so this assignment always happens once field 1 is present.
-          if(_ != null) obj.gameData = _;
+          obj.gameData = newVal;
           continue;
         }
         case 2: {
