@@ -72,10 +72,10 @@ public sealed class DataBuilder : TypeModel {
   private static Data.CardData Read(Data.CardData obj, ProtoReader source) {
     int num;
     while((num = source.ReadFieldHeader()) > 0) {
-      int _;
+      int value;
       switch(num) {
         case 1: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           // The object is created after the value is read, and NoteObject registers it with the
           // reader before it is returned.
           if(obj == null) {
@@ -83,37 +83,37 @@ public sealed class DataBuilder : TypeModel {
             ProtoReader.NoteObject(tmp0, source);
             obj = tmp0;
           }
-          obj.x = _;
+          obj.x = value;
           continue;
         }
         case 2: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.CardData tmp1 = new Data.CardData();
             ProtoReader.NoteObject(tmp1, source);
             obj = tmp1;
           }
-          obj.y = _;
+          obj.y = value;
           continue;
         }
         case 3: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.CardData tmp2 = new Data.CardData();
             ProtoReader.NoteObject(tmp2, source);
             obj = tmp2;
           }
-          obj.z = _;
+          obj.z = value;
           continue;
         }
         case 4: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.CardData tmp3 = new Data.CardData();
             ProtoReader.NoteObject(tmp3, source);
             obj = tmp3;
           }
-          obj.cardNumber = _;
+          obj.cardNumber = value;
           continue;
         }
         case 5: {
@@ -138,33 +138,33 @@ public sealed class DataBuilder : TypeModel {
           continue;
         }
         case 7: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.CardData tmp6 = new Data.CardData();
             ProtoReader.NoteObject(tmp6, source);
             obj = tmp6;
           }
-          obj.cardAbility = _;
+          obj.cardAbility = value;
           continue;
         }
         case 8: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.CardData tmp7 = new Data.CardData();
             ProtoReader.NoteObject(tmp7, source);
             obj = tmp7;
           }
-          obj.moveTurn = _;
+          obj.moveTurn = value;
           continue;
         }
         case 9: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.CardData tmp8 = new Data.CardData();
             ProtoReader.NoteObject(tmp8, source);
             obj = tmp8;
           }
-          obj.randomChancePercent = _;
+          obj.randomChancePercent = value;
           continue;
         }
         // Unknown field numbers are skipped rather than rejected. Data written with extra fields
@@ -334,66 +334,66 @@ public sealed class DataBuilder : TypeModel {
   private static Data.Level Read(Data.Level obj, ProtoReader source) {
     int num;
     while((num = source.ReadFieldHeader()) > 0) {
-      int _;
+      int value;
       switch(num) {
         case 1: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.Level tmp2 = new Data.Level();
             ProtoReader.NoteObject(tmp2, source);
             obj = tmp2;
           }
-          obj.packIndex = _;
+          obj.packIndex = value;
           continue;
         }
         case 2: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.Level tmp3 = new Data.Level();
             ProtoReader.NoteObject(tmp3, source);
             obj = tmp3;
           }
-          obj.levelIndex = _;
+          obj.levelIndex = value;
           continue;
         }
         case 3: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.Level tmp4 = new Data.Level();
             ProtoReader.NoteObject(tmp4, source);
             obj = tmp4;
           }
-          obj.width = _;
+          obj.width = value;
           continue;
         }
         case 4: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.Level tmp5 = new Data.Level();
             ProtoReader.NoteObject(tmp5, source);
             obj = tmp5;
           }
-          obj.height = _;
+          obj.height = value;
           continue;
         }
         case 5: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.Level tmp6 = new Data.Level();
             ProtoReader.NoteObject(tmp6, source);
             obj = tmp6;
           }
-          obj.carddeckcount = _;
+          obj.carddeckcount = value;
           continue;
         }
         case 6: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.Level tmp7 = new Data.Level();
             ProtoReader.NoteObject(tmp7, source);
             obj = tmp7;
           }
-          obj.carddeckChancePercent = _;
+          obj.carddeckChancePercent = value;
           continue;
         }
         case 7: {
@@ -427,73 +427,73 @@ public sealed class DataBuilder : TypeModel {
           continue;
         }
         case 8: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.Level tmp10 = new Data.Level();
             ProtoReader.NoteObject(tmp10, source);
             obj = tmp10;
           }
-          obj.levelCost = _;
+          obj.levelCost = value;
           continue;
         }
         case 9: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.Level tmp11 = new Data.Level();
             ProtoReader.NoteObject(tmp11, source);
             obj = tmp11;
           }
-          obj.jokercardChancePercent = _;
+          obj.jokercardChancePercent = value;
           continue;
         }
         case 11: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.Level tmp12 = new Data.Level();
             ProtoReader.NoteObject(tmp12, source);
             obj = tmp12;
           }
-          obj.levelTime = _;
+          obj.levelTime = value;
           continue;
         }
         case 12: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.Level tmp13 = new Data.Level();
             ProtoReader.NoteObject(tmp13, source);
             obj = tmp13;
           }
-          obj.star1Score = _;
+          obj.star1Score = value;
           continue;
         }
         case 13: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.Level tmp14 = new Data.Level();
             ProtoReader.NoteObject(tmp14, source);
             obj = tmp14;
           }
-          obj.star2Score = _;
+          obj.star2Score = value;
           continue;
         }
         case 14: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.Level tmp15 = new Data.Level();
             ProtoReader.NoteObject(tmp15, source);
             obj = tmp15;
           }
-          obj.star3Score = _;
+          obj.star3Score = value;
           continue;
         }
         case 15: {
-          _ = source.ReadInt32();
+          value = source.ReadInt32();
           if(obj == null) {
             Data.Level tmp16 = new Data.Level();
             ProtoReader.NoteObject(tmp16, source);
             obj = tmp16;
           }
-          obj.boardChancePercent = _;
+          obj.boardChancePercent = value;
           continue;
         }
         case 100: {
@@ -583,13 +583,13 @@ public sealed class DataBuilder : TypeModel {
           continue;
         }
         case 2: {
-          int _2 = source.ReadInt32();
+          int value = source.ReadInt32();
           if(obj == null) {
             Data.Pack tmp1 = new Data.Pack();
             ProtoReader.NoteObject(tmp1, source);
             obj = tmp1;
           }
-          obj.index = _2;
+          obj.index = value;
           continue;
         }
         case 3: {
@@ -603,13 +603,13 @@ public sealed class DataBuilder : TypeModel {
           continue;
         }
         case 4: {
-          int _5 = source.ReadInt32();
+          int value = source.ReadInt32();
           if(obj == null) {
             Data.Pack tmp3 = new Data.Pack();
             ProtoReader.NoteObject(tmp3, source);
             obj = tmp3;
           }
-          obj.reward = _5;
+          obj.reward = value;
           continue;
         }
         case 5: {
